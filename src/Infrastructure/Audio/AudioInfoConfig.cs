@@ -1,0 +1,18 @@
+/*
+ * Abstract config for one sound, giving its partition, its id and a subclass-provided
+ * AudioReference; partition and id match the two keys of IAudioFactory.ReferenceDictionary.
+ */
+using Code.Infrastructure.Generators;
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+
+namespace Code.Infrastructure.Audio
+{
+    [Config("Configs/Audio/AudioInfo", true, true)]
+    public abstract class AudioInfoConfig : ScriptableObject
+    {
+        public AudioPartition GroupPartition;
+        public int id;
+        public abstract AudioReference Reference { get; }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using Code.Infrastructure.SceneLoader;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+namespace Code.Infrastructure.Camera
+{
+    public partial class CameraFactory: IDisposable, ICameraFactory
+    {
+        public async UniTask<CameraStateMachineContext.CameraLoadedData> CreateCameraStateMachine()
+        {
+            
+            var loadedData = new CameraStateMachineContext.CameraLoadedData();
+            
+            loadedData.FreeLook = await _gameCameraLoader.LoadGameCamera(GameCameraType.FreeLook);
+            loadedData.FollowUp = await _gameCameraLoader.LoadGameCamera(GameCameraType.FollowUp);
+            loadedData.ThirdPerson = await _gameCameraLoader.LoadGameCamera(GameCameraType.ThirdPerson);
+
+            return loadedData;
+        }
+
+        public void CreateCameraStateMachineRunner(CameraStateMachine cameraStateMachine)
+        {
+            var cameraStateMachineRunner = new GameObject();
+            cameraStateMachineRunner.AddComponent<CameraStateMachineRunner>().SetStateMachine(cameraStateMachine);
+
+            _sceneContainerManager.ScenesContainers[SceneId.Gameplay].AddSingleton(cameraStateMachineRunner,
+                null);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+    
+}

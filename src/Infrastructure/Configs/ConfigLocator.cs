@@ -1,0 +1,21 @@
+using Code.Infrastructure.Addressable;
+using Code.Infrastructure.Generators;
+using Code.Infrastructure.LoadingScreens;
+using Cysharp.Threading.Tasks;
+using UnityEngine.AddressableAssets;
+
+namespace Code.Infrastructure.Configs
+{
+    public partial class ConfigLocator : IConfigLocator
+    {
+        public AssetReference TryGetConfigAssetReference<T>()
+        {
+            return GetConfigAssetReference?[typeof(T).GetFriendlyName()];
+        }
+
+        public string TryGetManyConfigAssetReferences<T>()
+        {
+            return GetManyConfigsAssetReference?[typeof(T).GetFriendlyName()];
+        }
+    }
+}

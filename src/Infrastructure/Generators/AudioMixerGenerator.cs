@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using UnityCodeGen;
+using UnityEditor;
+using UnityEditor.Audio;
+using UnityEngine;
+using UnityEngine.Audio;
+
+namespace Code.Infrastructure.Generators
+{
+    [Generator]
+    public class AudioMixerGenerator : ICodeGenerator
+    {
+        public void Execute(GeneratorContext context)
+        {
+            var guids = AssetDatabase.FindAssets("t:" + "AudioMixer");
+            var assetPaths = new List<string>();
+            foreach (var t in guids)
+            {
+                var path = AssetDatabase.GUIDToAssetPath(t);
+                if (!path.Contains("Comics"))
+                    continue;
+                var mixerAsset = AssetDatabase.LoadAssetAtPath<AudioMixer>(path); 
+                var groups = mixerAsset.FindMatchingGroups("Master");
+                foreach (var group in groups)
+                {
+                    assetPaths.Add(group.name);
+                }
+                
+            }
+        }
+    }
+}

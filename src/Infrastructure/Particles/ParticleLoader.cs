@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+using UnityEngine.ResourceManagement.AsyncOperations;
+
+namespace Code.Infrastructure.Particles
+{
+    public partial class ParticleLoader: IParticleLoader, IParticleLoaderInitializer, IDisposable
+    {
+        public async UniTask LoadConfigs()
+        {
+            var dataExists = await _fileManager.Exists(ParticleState.FullPath);
+            if (dataExists)
+            {
+                var tokenSource = new System.Threading.CancellationTokenSource();
+                await LoadParticlesFromStorage(tokenSource.Token);
+            }
+            else
+                ParticleInfos = await _configLocator.TryGetManyConfigAssetReferences<ParticleInfo>().LoadManyAssets();
+        }
+        
+        public async UniTask LoadParticleSystems(ParticlePartition partition)
+        {
+            var unloadedEffects = ParticleInfos
+                .Where(effectInfo => effectInfo.Partition == partition && !_assetReferenceDictionary.ContainsKey(effectInfo.ID))
+                .ToDictionary(effectInfo => effectInfo.ID);
+
+            foreach (var asset in unloadedEffects)
+            {
+                var prefab = await asset.Value.ParticleSystem.LoadAsset();
+                _assetReferenceDictionary[asset.Key] = new AsyncOperationHandle<GameObject>();
+                _particlePoolManager.CreatePoolOfParticles(asset.Value, prefab.GetComponent<ParticleSystem>());
+            }
+        }
+
+        public void ReleaseParticles(ParticlePartition partition)
+        {
+            foreach (var asset in _assetReferenceDictionary)
+            {
+                var pair = new ParticlePartitionIDPair(partition, asset.Key);
+                _particlePoolManager.DeletePoolOfParticles(pair.ParticlePartition, pair.ID);
+            }
+        }
+
+        public void Dispose() => ReleaseParticles(ParticlePartition.Persistent);
+    }
+}

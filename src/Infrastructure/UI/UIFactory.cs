@@ -1,0 +1,59 @@
+using System;
+using System.Threading;
+using Code.Infrastructure.Locator;
+using Cysharp.Threading.Tasks;
+using UnityEditor;
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+using UnityEngine.ResourceManagement.AsyncOperations;
+using Object = UnityEngine.Object;
+
+namespace Code.Infrastructure.UI
+{
+    public partial class UIFactory : IDisposable, IUIFactory, IUIFactoryInitializer
+    {
+        public Canvas GameplayCanvas { get; private set; }
+        public Canvas Canvas { get; }
+
+        public void SetCanvas(Canvas canvas) =>
+            _uiRoot.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
+        public void SetCanvasCamera(UnityEngine.Camera camera) =>
+            _uiRoot.GetComponent<Canvas>().worldCamera = camera;
+        
+        public async UniTask<UIPanel> LoadPanel(UIPanelType panelType, bool gameplayCanvas, Transform parent = null)
+        {
+            var prefab = await _configLocator.TryGetConfigAssetReference<UIPanelSettings>().LoadAsset(panelType);
+            return Object.Instantiate(prefab, parent == null
+                ? gameplayCanvas
+                    ? GameplayCanvas.transform
+                    : Canvas.transform
+                : parent).GetComponent<UIPanel>();
+        }
+        
+        public async UniTask LoadConfigs()
+        {
+            var token = new CancellationToken();
+
+            var canvasSettings = await Addressables.LoadAssetAsync<CanvasSettings>("CanvasSetup").ToUniTask();
+            _uiRoot = Object.Instantiate(canvasSettings.UIRootPrefab);
+            _canvas = _uiRoot.GetComponent<Canvas>();
+            GameplayCanvas = _canvas;
+
+            if (await _saveFileService.Exists<UIFactoryState>(UIFactoryState.DefaultPath))
+                await LoadDataFromStorage(token);
+            
+            foreach (var panelType in _opened)
+                LoadPanel(panelType, true);
+        }
+
+        public void Dispose()
+        {
+            if (_uiRoot)
+                Object.Destroy(_uiRoot.gameObject);
+            foreach (var panel in _panels.Values)
+                panel.Dispose();
+            _canvas = null;
+            _uiRoot = null;
+        }
+    }
+}
