@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Code.Infrastructure.LoadingScreens;
-using Code.Infrastructure.PauseSystem;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
@@ -16,11 +14,14 @@ namespace Code.Infrastructure.Audio
 
         public async UniTask LoadConfigs()
         {
-            var sounds = await _configLocator.TryGetManyConfigAssetReferences<AudioInfoConfig>().LoadManyAssetsWithLabel();
+            var sounds = await _configLocator.TryGetManyConfigAssetReferences<AudioInfoConfig>().LoadManyAssetsWithLabel<AudioInfoConfig>();
 
             foreach (var sound in sounds)
             {
                 sound.Group.audioMixer = _mixer;
+                if (!ReferenceDictionary.ContainsKey(sound.GroupPartition))
+                    ReferenceDictionary[sound.GroupPartition] = new Dictionary<int, AudioReference>();
+                ReferenceDictionary[sound.GroupPartition][sound.id] = sound.Reference;
             }
         }
 
@@ -28,7 +29,7 @@ namespace Code.Infrastructure.Audio
         {
             foreach (var groupReference in ReferenceDictionary[groupPartition])
             {
-                await groupReference.Value.AudioPrefab.LoadAsset();
+                await groupReference.Value.Load();
             }
         }
 
@@ -36,7 +37,7 @@ namespace Code.Infrastructure.Audio
         {
             foreach (var groupReference in ReferenceDictionary[groupPartition])
             {
-                groupReference.Value.AudioPrefab.ReleaseAsset();
+                groupReference.Value.Unload();
             }
         }
 
@@ -46,7 +47,7 @@ namespace Code.Infrastructure.Audio
             {
                 foreach (var groupReference in groupDictionary.Value)
                 {
-                    groupReference.Value.AudioPrefab.ReleaseAsset();
+                    groupReference.Value.Unload();
                 }
             }
 

@@ -1,5 +1,6 @@
 /*
- * Audio group names tagged with AudioMixerEnum: Master, SFX, Music and UIFX.
+ * Audio group names tagged with AudioMixerEnum: Master, SFX, Music and UIFX, and Undefined for a
+ * mixer group that matches none of them.
  */
 using Code.Infrastructure.Generators;
 
@@ -11,6 +12,7 @@ namespace Code.Infrastructure.Audio
         Master,
         SFX,
         Music,
-        UIFX
+        UIFX,
+        Undefined
     }
 }

@@ -1,10 +1,11 @@
 /*
  * Abstract config for one sound, giving its partition, its id and a subclass-provided
- * AudioReference; partition and id match the two keys of IAudioFactory.ReferenceDictionary.
+ * AudioReference, and the mixer group it plays through; partition and id match the two keys of IAudioFactory.ReferenceDictionary.
  */
 using Code.Infrastructure.Generators;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
+using UnityEngine.Audio;
 
 namespace Code.Infrastructure.Audio
 {
@@ -13,6 +14,7 @@ namespace Code.Infrastructure.Audio
     {
         public AudioPartition GroupPartition;
         public int id;
+        public AudioMixerGroup Group;
         public abstract AudioReference Reference { get; }
     }
 }

@@ -298,7 +298,7 @@ namespace Code.Infrastructure.Audio
                         ? Constants.MusicInMenuEffect
                         : Constants.MusicEffect;
                     break;
-                case AudioGroupType.UI:
+                case AudioGroupType.UIFX:
                     return;
             }
 

@@ -20,11 +20,11 @@ namespace Code.Infrastructure.Audio
 
             foreach (var sourceSetting in settings)
             {
-                _poolsAudioSource.Add(sourceSetting.Type, new Pool<AudioSource>(sourceSetting.Capacity));
+                _poolsAudioSource.Add(sourceSetting.sourceType, new Pool<AudioSource>(sourceSetting.Capacity));
 
                 for (var i = 0; i < sourceSetting.FillValue; i++)
                 {
-                    CreateSource(sourceSetting.Type);
+                    CreateSource(sourceSetting.sourceType);
                 }
             }
         }

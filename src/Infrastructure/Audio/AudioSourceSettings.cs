@@ -1,6 +1,7 @@
 /*
  * Config that pairs an AudioSourceType with a spatial blend value, which Unity reads from 0 for
- * fully 2D to 1 for fully 3D.
+ * fully 2D to 1 for fully 3D, with the pool's capacity for that type and how many sources it starts
+ * with.
  */
 using Code.Infrastructure.Generators;
 using UnityEngine;
@@ -14,5 +15,7 @@ namespace Code.Infrastructure.Audio
     {
         public float spatialBlend;
         public AudioSourceType sourceType;
+        public int Capacity;
+        public int FillValue;
     }
 }

@@ -15,6 +15,8 @@ namespace Code.Infrastructure.Camera
             loadedData.FreeLook = await _gameCameraLoader.LoadGameCamera(GameCameraType.FreeLook);
             loadedData.FollowUp = await _gameCameraLoader.LoadGameCamera(GameCameraType.FollowUp);
             loadedData.ThirdPerson = await _gameCameraLoader.LoadGameCamera(GameCameraType.ThirdPerson);
+            // The free-look camera is the one the machine renders through until a state picks another.
+            loadedData.Camera = loadedData.FreeLook;
 
             return loadedData;
         }
@@ -24,7 +26,7 @@ namespace Code.Infrastructure.Camera
             var cameraStateMachineRunner = new GameObject();
             cameraStateMachineRunner.AddComponent<CameraStateMachineRunner>().SetStateMachine(cameraStateMachine);
 
-            _sceneContainerManager.ScenesContainers[SceneId.Gameplay].AddSingleton(cameraStateMachineRunner,
+            _sceneContainerManager.ScenesContainers[SceneId.Testing].AddSingleton(cameraStateMachineRunner,
                 null);
         }
 

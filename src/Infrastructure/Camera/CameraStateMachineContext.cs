@@ -19,6 +19,9 @@ namespace Code.Infrastructure.Camera
         public class CameraLoadedData
         {
             public UnityEngine.Camera Camera;            
+            public UnityEngine.Camera FreeLook;
+            public UnityEngine.Camera FollowUp;
+            public UnityEngine.Camera ThirdPerson;
         }
 
     }

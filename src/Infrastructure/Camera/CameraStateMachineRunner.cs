@@ -1,7 +1,5 @@
 using Alchemy.Inspector;
-using Code.Gameplay.Root.Input;
 using Reflex.Attributes;
-using Reflex.Extensions;
 using Reflex.Injectors;
 using TinyGoose.Tremble;
 using UnityEngine;

@@ -1,6 +1,4 @@
-using Code.Infrastructure.Addressable;
 using Code.Infrastructure.Generators;
-using Code.Infrastructure.LoadingScreens;
 using Cysharp.Threading.Tasks;
 using UnityEngine.AddressableAssets;
 

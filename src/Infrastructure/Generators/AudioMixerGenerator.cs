@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityCodeGen;
 using UnityEditor;
-using UnityEditor.Audio;
 using UnityEngine;
 using UnityEngine.Audio;
 

@@ -10,10 +10,9 @@ namespace Code.Infrastructure.Input
     {
         public async UniTask LoadConfigs()
         {
-            var config = await _configLocator.TryGetConfigAssetReference<InputServiceConfig>().Load();
-            var source = config.Source;
-            source.enabled = true;
-            _playerInput = InputActionAsset.FromJson(source.actions.ToJson());
+            var config = await _configLocator.TryGetConfigAssetReference<InputServiceConfig>().LoadAsset<InputServiceConfig>();
+            var source = config.inputActionAsset;
+            _playerInput = InputActionAsset.FromJson(source.ToJson());
         }
 
         public void EnableMap(ActionMappings actionMap)
@@ -29,25 +28,25 @@ namespace Code.Infrastructure.Input
         public void BindActionPerformed(int mapId, int actionId, Action<InputAction.CallbackContext> action)
         {
             _playerInput.FindActionMap(((ActionMappings)mapId).ToString())
-                .FindAction(((ActionControls)actionId).ToString()).performed += action;
+                .FindAction(((OpenMovementActions)actionId).ToString()).performed += action;
         }
 
         public void BindActionCancelled(int mapId, int actionId, Action<InputAction.CallbackContext> action)
         {
             _playerInput.FindActionMap(((ActionMappings)mapId).ToString())
-                .FindAction(((ActionControls)actionId).ToString()).canceled += action;
+                .FindAction(((OpenMovementActions)actionId).ToString()).canceled += action;
         }
 
         public void UnbindActionPerformed(int mapId, int actionId, Action<InputAction.CallbackContext> action)
         {
             _playerInput.FindActionMap(((ActionMappings)mapId).ToString())
-                .FindAction(((ActionControls)actionId).ToString()).performed -= action;
+                .FindAction(((OpenMovementActions)actionId).ToString()).performed -= action;
         }
 
         public void UnbindActionCancelled(int mapId, int actionId, Action<InputAction.CallbackContext> action)
         {
             _playerInput.FindActionMap(((ActionMappings)mapId).ToString())
-                .FindAction(((ActionControls)actionId).ToString()).canceled -= action;
+                .FindAction(((OpenMovementActions)actionId).ToString()).canceled -= action;
         }
     }
 }

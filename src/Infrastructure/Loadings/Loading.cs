@@ -1,17 +1,15 @@
 using System;
-using Code.Infrastructure.LoadingScreens;
 using Code.Infrastructure.Loadings;
 using Code.Infrastructure.SceneLoader;
-using Code.Network;
 using Cysharp.Threading.Tasks;
 
 namespace Code.Infrastructure.Loadings
 {
     public partial class Loading
     {
-        public bool Completed { get; }
-        public int CurrentProgress { get; }
-        public int MaxProgress { get; }
+        public bool Completed { get; private set; }
+        public int CurrentProgress { get; private set; }
+        public int MaxProgress { get; private set; }
 
         public async UniTask FreezeTillDone()
         {
@@ -20,7 +18,8 @@ namespace Code.Infrastructure.Loadings
 
         public async UniTaskVoid AddLoadProcess(Func<UniTask> loader)
         {
-            
+            MaxProgress++;
+            Completed = false;
             await loader();
             DoProgress();
         }

@@ -18,18 +18,18 @@ namespace Code.Infrastructure.Particles
                 await LoadParticlesFromStorage(tokenSource.Token);
             }
             else
-                ParticleInfos = await _configLocator.TryGetManyConfigAssetReferences<ParticleInfo>().LoadManyAssets();
+                ParticleInfos = await _configLocator.TryGetManyConfigAssetReferences<ParticleInfo>().LoadManyAssetsWithLabel<ParticleInfo>();
         }
         
         public async UniTask LoadParticleSystems(ParticlePartition partition)
         {
             var unloadedEffects = ParticleInfos
-                .Where(effectInfo => effectInfo.Partition == partition && !_assetReferenceDictionary.ContainsKey(effectInfo.ID))
-                .ToDictionary(effectInfo => effectInfo.ID);
+                .Where(effectInfo => effectInfo.particlePartition == partition && !_assetReferenceDictionary.ContainsKey(effectInfo.particleId))
+                .ToDictionary(effectInfo => effectInfo.particleId);
 
             foreach (var asset in unloadedEffects)
             {
-                var prefab = await asset.Value.ParticleSystem.LoadAsset();
+                var prefab = await asset.Value.particleSystem.LoadAsset<GameObject>();
                 _assetReferenceDictionary[asset.Key] = new AsyncOperationHandle<GameObject>();
                 _particlePoolManager.CreatePoolOfParticles(asset.Value, prefab.GetComponent<ParticleSystem>());
             }
@@ -37,10 +37,11 @@ namespace Code.Infrastructure.Particles
 
         public void ReleaseParticles(ParticlePartition partition)
         {
-            foreach (var asset in _assetReferenceDictionary)
+            foreach (var asset in ParticleInfos.Where(info => info.particlePartition == partition && _assetReferenceDictionary.ContainsKey(info.particleId)))
             {
-                var pair = new ParticlePartitionIDPair(partition, asset.Key);
+                var pair = new ParticlePartitionIDPair(partition, asset.particleId);
                 _particlePoolManager.DeletePoolOfParticles(pair.ParticlePartition, pair.ID);
+                _assetReferenceDictionary.Remove(asset.particleId);
             }
         }
 

@@ -17,13 +17,18 @@ namespace Code.Infrastructure.Particles
     {
         public void CreatePoolOfParticles(ParticleInfo particleInfoConfig, ParticleSystem particleSystemPrefab)
         {
-            _poolDictionary.Add(new ParticlePartitionIDPair(particleInfoConfig.Partition, particleInfoConfig.ID),
+            _poolDictionary.Add(new ParticlePartitionIDPair(particleInfoConfig.particlePartition, particleInfoConfig.particleId),
                 new ParticlePool
                 {
                     Pool = new ObjectPool<ParticleSystem>(() => GenerateParticleFromPool(particleSystemPrefab),
                         ps => ps.gameObject.SetActive(true), ps => ps.gameObject.SetActive(false),
                         actionOnDestroy: ps => Object.Destroy(ps.gameObject))
                 });
+            // The pool starts with CountInPool instances ready.
+            var ready = new List<ParticleSystem>();
+            for (var i = 0; i < particleInfoConfig.CountInPool; i++)
+                ready.Add(GetParticleSystem(particleInfoConfig.particlePartition, particleInfoConfig.particleId));
+            ready.ForEach(ps => ReleaseParticleSystem(particleInfoConfig.particlePartition, particleInfoConfig.particleId, ps));
             return;
 
             ParticleSystem GenerateParticleFromPool(ParticleSystem particle) => Object.Instantiate(particle, _container);

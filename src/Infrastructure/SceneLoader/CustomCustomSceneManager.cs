@@ -51,7 +51,7 @@ namespace Code.Infrastructure.SceneLoader
                    await LoadPlayerProgressFromStorage(tokenSource.Token);
                }
                else
-                    ProgressConfig = await _configLocator.TryGetManyConfigAssetReferences<SceneInfo>().LoadManyAssetsWithLabel();
+                    ProgressConfig = await _configLocator.TryGetManyConfigAssetReferences<SceneInfo>().LoadManyAssetsWithLabel<SceneInfo>();
         }
 
         public void Dispose()

@@ -1,5 +1,6 @@
 /*
- * Scene identifiers, tagged SceneIdEnum: the testing scene and two testing segments.
+ * Scene identifiers, tagged SceneIdEnum: the testing scene and two testing segments, then None and
+ * Bootstrap, which name no loadable scene.
  */
 using Code.Infrastructure.Generators;
 
@@ -10,6 +11,8 @@ namespace Code.Infrastructure.SceneLoader
     {
         Testing,
         FirstTestingSegment,
-        SecondTestingSegment
+        SecondTestingSegment,
+        None,
+        Bootstrap
     }
 }

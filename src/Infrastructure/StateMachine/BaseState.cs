@@ -14,7 +14,7 @@ namespace Code.Infrastructure.StateMachine
             return UniTask.CompletedTask;
         }
 
-        protected TStateMachineContext Context { get; }
+        protected internal TStateMachineContext Context { get; internal set; }
         public abstract TEnum MyState { get; }
     }
 }

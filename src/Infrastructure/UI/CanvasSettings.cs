@@ -1,7 +1,7 @@
 /*
  * Single canvas config holding render mode, sort order, scaler mode with a reference resolution
  * split into X and Y, and the plane distance Unity applies when the canvas renders through a
- * camera.
+ * camera, and the UI root prefab that carries the canvas.
  */
 using Code.Infrastructure.Configs;
 using Code.Infrastructure.Generators;
@@ -21,5 +21,6 @@ namespace Code.Infrastructure.UI
         public int ReferenceResolutionX;
         public int ReferenceResolutionY;
         public float PlaneDistance;
+        public GameObject UIRootPrefab;
     }
 }

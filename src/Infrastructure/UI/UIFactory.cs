@@ -1,6 +1,6 @@
 using System;
+using System.Linq;
 using System.Threading;
-using Code.Infrastructure.Locator;
 using Cysharp.Threading.Tasks;
 using UnityEditor;
 using UnityEngine;
@@ -13,7 +13,7 @@ namespace Code.Infrastructure.UI
     public partial class UIFactory : IDisposable, IUIFactory, IUIFactoryInitializer
     {
         public Canvas GameplayCanvas { get; private set; }
-        public Canvas Canvas { get; }
+        public Canvas Canvas => _canvas;
 
         public void SetCanvas(Canvas canvas) =>
             _uiRoot.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
@@ -22,7 +22,8 @@ namespace Code.Infrastructure.UI
         
         public async UniTask<UIPanel> LoadPanel(UIPanelType panelType, bool gameplayCanvas, Transform parent = null)
         {
-            var prefab = await _configLocator.TryGetConfigAssetReference<UIPanelSettings>().LoadAsset(panelType);
+            var panels = await _configLocator.TryGetManyConfigAssetReferences<UIPanelSettings>().LoadManyAssetsWithLabel<UIPanelSettings>();
+            var prefab = await panels.First(settings => settings.UIPanelType == panelType).Prefab.LoadAsset<GameObject>();
             return Object.Instantiate(prefab, parent == null
                 ? gameplayCanvas
                     ? GameplayCanvas.transform

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Alchemy.Inspector;
 using UnityEngine;
-using UnityEngine.Serialization;
 using light = KinematicCharacterController;
 using Unity.VisualScripting;
 

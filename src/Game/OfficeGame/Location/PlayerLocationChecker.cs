@@ -3,7 +3,6 @@
  * runtime effect.
  */
 using Code.Game.Gameplay.Player;
-using Code.Game.OfficeGame.UI;
 using Code.Infrastructure.Configs;
 using Code.Infrastructure.SceneLoader;
 using Code.Infrastructure.UI;

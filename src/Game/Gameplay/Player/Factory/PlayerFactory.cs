@@ -11,7 +11,7 @@ namespace Code.Game.Gameplay.Player.Factory
         public async UniTask<GameObject> CreatePlayer()
         {
             var prefab = await _playerServiceProvider.Prefab();
-            return UnityEngine.Object.Instantiate(prefab.CharacterPrefab);
+            return _service = UnityEngine.Object.Instantiate(prefab.CharacterPrefab);
         }
 
         public void InjectPlayer(Reflex.Core.Container container)

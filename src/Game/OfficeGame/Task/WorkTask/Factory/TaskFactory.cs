@@ -1,0 +1,9 @@
+/*
+ * Bound by PapaInstaller; the first commit gives it no members beyond the constructor it calls.
+ */
+namespace Code.Game.OfficeGame.Task.WorkTask.Factory
+{
+    public class TaskFactory
+    {
+    }
+}
