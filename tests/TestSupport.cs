@@ -20,6 +20,10 @@ namespace Tests
                 EngineLoop.Frame();
         }
 
+        /// <summary>A private field of the project's object, where only the engine or a device would reach.</summary>
+        public static T Field<T>(object owner, string name) => (T)owner.GetType()
+            .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(owner);
+
         public static string Log(Action action)
         {
             var console = Console.Out;
