@@ -62,6 +62,7 @@ namespace Tests
 
             service.EmitOneShot(new ParticlePartitionIDPair(ParticlePartition.ProjectileExplosions, 1), 5, new Vector3(4, 5, 6), rotation).Forget();
             Assert.True(particle.gameObject.activeSelf && particle.IsAlive());
+            Assert.Equal(5, particle.particleCount);
             Assert.Equal(new Vector3(4, 5, 6), particle.transform.position);
             Assert.Equal(rotation, particle.transform.rotation);
             Game.Frames(40);

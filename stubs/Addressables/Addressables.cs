@@ -132,8 +132,8 @@ namespace UnityEngine.AddressableAssets
             var types = AppDomain.CurrentDomain.GetAssemblies()
                 .Where(a => a == stubs || a.GetReferencedAssemblies().Any(r => r.Name == stubs.GetName().Name))
                 .SelectMany(a => a.GetTypes()).Where(t => t.FullName == name || t.Name == name).ToList();
-            return Types[name] = types.FirstOrDefault(t => t.FullName == name) ?? types.SingleOrDefault()
-                ?? throw new TypeLoadException($"Catalog type '{name}' is not found or not unique");
+            return Types[name] = types.FirstOrDefault(t => t.FullName == name)
+                                 ?? (types.Count == 1 ? types[0] : throw new TypeLoadException($"Catalog type '{name}' is not found or not unique"));
         }
     }
 }

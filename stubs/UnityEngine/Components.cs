@@ -45,8 +45,16 @@ namespace UnityEngine
         public float lifetime = 1;
         float _aliveUntil = float.MinValue;
         bool _playing;
+        int _emitted;
 
-        public void Emit(int count) => _aliveUntil = Time.time + lifetime;
+        /// <summary>The particles emitted since the system was last dead, while it is alive.</summary>
+        public int particleCount => IsAlive() ? _emitted : 0;
+
+        public void Emit(int count)
+        {
+            _emitted = particleCount + count;
+            _aliveUntil = Time.time + lifetime;
+        }
         public void Play() => _playing = true;
 
         public void Stop()

@@ -24,7 +24,8 @@ namespace UnityEngine
             null => null,
             AssetReference reference => reference.AssetGUID,
             string or Enum => value.ToString(),
-            bool or int or float or double => JsonValue.Create(Convert.ToDouble(value)),
+            bool flag => JsonValue.Create(flag),
+            int or float or double => JsonValue.Create(Convert.ToDouble(value)),
             IDictionary map => new JsonObject(map.Keys.Cast<object>().Select(k =>
                 KeyValuePair.Create(k.ToString(), Write(map[k])))),
             IList list => new JsonArray(list.Cast<object>().Select(Write).ToArray()),

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Code.Infrastructure.Configs;
 using Reflex.Core;
 using UnityEngine;
+using UnityEngine.AddressableAssets;
 using UnityEngine.Audio;
 using UnityEngine.ResourceManagement.AsyncOperations;
 
@@ -17,8 +18,8 @@ namespace Code.Infrastructure.Audio
         public AudioFactory(Container container)
         {
             _configLocator = container.Resolve<IConfigLocator>();
-            _mixer = _configLocator.TryGetConfigAssetReference<AudioMixerSettings>().LoadAsset<AudioMixerSettings>()
-                .GetAwaiter().GetResult().mixerAsset;
+            _mixer = Addressables.LoadAssetAsync<AudioMixerSettings>(_configLocator.TryGetConfigAssetReference<AudioMixerSettings>())
+                .WaitForCompletion().mixerAsset;
         }
     }
 }

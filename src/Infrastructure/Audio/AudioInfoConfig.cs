@@ -1,6 +1,7 @@
 /*
  * Abstract config for one sound, giving its partition, its id and a subclass-provided
- * AudioReference, and the mixer group it plays through; partition and id match the two keys of IAudioFactory.ReferenceDictionary.
+ * AudioReference; partition and id match the two keys of IAudioFactory.ReferenceDictionary.
+ * Group is the mixer group it plays through.
  */
 using Code.Infrastructure.Generators;
 using UnityEngine;
