@@ -18,7 +18,6 @@ namespace UnityEngine.AddressableAssets
     {
         public AssetReference(string guid) => AssetGUID = guid;
         public string AssetGUID { get; }
-        public object RuntimeKey => AssetGUID;
     }
 
     public class InvalidKeyException : Exception
@@ -161,7 +160,6 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
         readonly Operation _operation;
         internal AsyncOperationHandle(object result) => _operation = new Operation { Result = result };
         public TObject Result => (TObject)_operation.Result;
-        public bool IsDone => _operation != null;
         public bool IsValid() => _operation is { Valid: true };
         public TObject WaitForCompletion() => Result;
         public void Release() => new AsyncOperationHandle(_operation).Release();

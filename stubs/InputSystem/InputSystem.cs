@@ -11,7 +11,6 @@ namespace UnityEngine.InputSystem
     public class InputActionAsset : ScriptableObject
     {
         readonly List<InputActionMap> _maps = new();
-        public IReadOnlyList<InputActionMap> actionMaps => _maps;
 
         public static InputActionAsset FromJson(string json)
         {
@@ -52,7 +51,6 @@ namespace UnityEngine.InputSystem
         internal JsonNode Bindings;
         public string name { get; internal set; }
         public bool enabled { get; private set; }
-        public IReadOnlyList<InputAction> actions => Actions;
         public void Enable() => enabled = true;
         public void Disable() => enabled = false;
         public InputAction FindAction(string nameOrId, bool throwIfNotFound = false) =>

@@ -41,7 +41,6 @@ namespace ObservableCollections
         public int Count => _items.Count;
         public void Add(TKey key, TValue value) => _items.Add(key, value);
         public bool Remove(TKey key) => _items.Remove(key);
-        public bool ContainsKey(TKey key) => _items.ContainsKey(key);
         public bool TryGetValue(TKey key, out TValue value) => _items.TryGetValue(key, out value);
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -81,12 +80,9 @@ namespace KinematicCharacterController
 
     public struct HitStabilityReport
     {
-        public bool IsStable;
     }
 
     public struct CharacterTransientGroundingReport
     {
-        public bool FoundAnyGround;
-        public bool IsStableOnGround;
     }
 }

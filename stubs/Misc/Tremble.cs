@@ -9,7 +9,6 @@ namespace TinyGoose.Tremble
 {
     public enum BrushType
     {
-        Solid,
         Trigger
     }
 

@@ -25,7 +25,7 @@ namespace Reflex.Core
     public class ContainerBuilder
     {
         internal readonly List<(Registration Registration, Type[] Contracts)> Registrations = new();
-        public Container Parent { get; private set; }
+        internal Container Parent;
 
         public ContainerBuilder SetParent(Container parent)
         {

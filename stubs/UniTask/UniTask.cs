@@ -65,7 +65,6 @@ namespace Cysharp.Threading.Tasks
     {
         readonly UniTaskCompletionSource _source;
         public UniTask(UniTaskCompletionSource source) => _source = source;
-        public UniTaskStatus Status => _source?.Status ?? UniTaskStatus.Succeeded;
         public static UniTask CompletedTask => default;
         public Awaiter GetAwaiter() => new(_source);
 
@@ -152,7 +151,6 @@ namespace Cysharp.Threading.Tasks
         readonly T _value;
         public UniTask(T value) => (_source, _value) = (null, value);
         public UniTask(UniTaskCompletionSource source) => (_source, _value) = (source, default);
-        public UniTaskStatus Status => _source?.Status ?? UniTaskStatus.Succeeded;
         public Awaiter GetAwaiter() => new(this);
         public static implicit operator UniTask(UniTask<T> task) => new(task._source);
 
@@ -179,7 +177,6 @@ namespace Cysharp.Threading.Tasks
     public static class UniTaskExtensions
     {
         public static UniTask<T> ToUniTask<T>(this AsyncOperationHandle<T> handle) => new(handle.Result);
-        public static void Forget<T>(this UniTask<T> task) => ((UniTask)task).Forget();
     }
 
     /// <summary>Builders are classes, so the boxed state machine and its caller share one builder.

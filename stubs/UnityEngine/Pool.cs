@@ -7,7 +7,6 @@ namespace UnityEngine.Pool
 {
     public interface IObjectPool<T> where T : class
     {
-        int CountInactive { get; }
         T Get();
         void Release(T element);
         void Clear();
@@ -24,8 +23,6 @@ namespace UnityEngine.Pool
         {
             (_create, _onGet, _onRelease, _onDestroy) = (createFunc, actionOnGet, actionOnRelease, actionOnDestroy);
         }
-
-        public int CountInactive => _inactive.Count;
 
         public T Get()
         {
