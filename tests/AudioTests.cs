@@ -78,7 +78,7 @@ namespace Tests
             Service.PlayOneShot(AudioPartition.UI, 1, AudioGroupType.UIFX, parent).Forget();
             Assert.Same(parent, source.transform.parent);
             Game.Frames(20);
-            Assert.Null(source.transform.parent);
+            Assert.Equal("AudioSources", source.transform.parent.gameObject.name);
             Assert.Same(source, Pool.GetSource(AudioSourceType.NoBlend));
         }
 

@@ -19,8 +19,8 @@ namespace Code.Infrastructure.Audio
         private AudioMixerAccess _audioMixer;
         private AudioMixerGroup _masterGroup;
         private Transform _listener;
-        /// <summary>A source played under a parent goes back to the scene root afterwards.</summary>
-        private readonly Transform _defaultParent = null;
+        /// <summary>A source played under a parent goes back under the pool's parent afterwards.</summary>
+        private Transform _defaultParent => ((AudioSourcePool)_sourcePool).SourceParent;
 
         public AudioService(Container container)
         {

@@ -19,6 +19,9 @@ namespace Code.Infrastructure.Audio
 
         public AudioSourcePool(Container container) => _configLocator = container.Resolve<IConfigLocator>();
 
+        /// <summary>The object the pooled sources are created under.</summary>
+        public Transform SourceParent => _parent.transform;
+
         // The pool provides its own configuration: the source prefab, the source settings and the parent.
         private AudioSourcePool _ssc => this;
         private AudioSourcePool _aoc => this;
