@@ -62,16 +62,10 @@ namespace UnityEngine
             }
             if (typeof(IList).IsAssignableFrom(type))
             {
-                var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-                var items = value.EnumerateArray().Select(v => Read(v, element)).ToArray();
-                var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
-                foreach (var item in items)
-                    list.Add(item);
-                if (!type.IsArray)
-                    return list;
-                var array = Array.CreateInstance(element, items.Length);
-                list.CopyTo(array, 0);
-                return array;
+                var list = (IList)Activator.CreateInstance(type);
+                foreach (var item in value.EnumerateArray())
+                    list.Add(Read(item, type.GetGenericArguments()[0]));
+                return list;
             }
             return Fill(Activator.CreateInstance(type, true), value);
         }
