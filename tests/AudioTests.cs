@@ -87,8 +87,18 @@ namespace Tests
         {
             Host.Run(Factory.LoadAudioClips(AudioPartition.UI));
             var own = new GameObject("Own").AddComponent<AudioSource>();
-            Service.PlayOneShot(AudioPartition.UI, 99, AudioGroupType.UIFX, default, AudioSourceType.NoBlend, own).Forget();
+            var holder = new GameObject("Holder").transform;
+            var log = Game.Log(() =>
+            {
+                Service.PlayOneShot(AudioPartition.UI, 99, AudioGroupType.UIFX, default, AudioSourceType.NoBlend, own).Forget();
+                Service.PlayRepeatedly(AudioPartition.UI, 99, AudioGroupType.UIFX, Vector3.zero, AudioSourceType.NoBlend, own).Forget();
+                Service.PlayRepeatedly(AudioPartition.UI, 99, AudioGroupType.UIFX, holder, AudioSourceType.NoBlend, own).Forget();
+                Service.PlayOneShot(AudioPartition.UI, 99, AudioGroupType.UIFX).Forget();
+                Service.PlayOneShot(AudioPartition.UI, 99, AudioGroupType.UIFX, holder).Forget();
+            });
+            Assert.DoesNotContain("Exception", log);
             Assert.False(own.isPlaying);
+            Assert.NotSame(Pool.GetSource(AudioSourceType.NoBlend), Pool.GetSource(AudioSourceType.NoBlend));
             Assert.Null(Service.GetSingleClip(AudioPartition.UI, 99));
             Assert.False(Service.CheckClip(AudioPartition.UI, 99));
             Assert.True(Service.CheckClip(AudioPartition.UI, 1));

@@ -60,7 +60,11 @@ namespace Code.Infrastructure.Audio
             AudioClip clip;
 
             if (!TryGetClipFromDatabase(groupPartition, id, isLOD, out clip))
+            {
+                if (isPooled)
+                    _sourcePool.ReleaseSource(source);
                 return;
+            }
 
             ConfigureAudioSource(source, _groups[audioGroupType], clip);
             
@@ -100,7 +104,11 @@ namespace Code.Infrastructure.Audio
             AudioClip clip;
 
             if (!TryGetClipFromDatabase(groupPartition, id, false, out clip))
+            {
+                if (isPooled)
+                    _sourcePool.ReleaseSource(source);
                 return;
+            }
 
             ConfigureAudioSource(source, _groups[audioGroupType], clip);
             source.Play();
@@ -159,7 +167,8 @@ namespace Code.Infrastructure.Audio
 
             if (!hasClip)
             {
-                _sourcePool.ReleaseSource(source);
+                if (isPooled)
+                    _sourcePool.ReleaseSource(source);
                 return;
             }
 
@@ -209,7 +218,8 @@ namespace Code.Infrastructure.Audio
             var (hasClip, clip) = TryGetClipFromDatabase(groupPartition, id, false);
             if (!hasClip)
             {
-                _sourcePool.ReleaseSource(source);
+                if (isPooled)
+                    _sourcePool.ReleaseSource(source);
                 return;
             }
 
