@@ -36,6 +36,8 @@ namespace Tests
 
             Factory.UnloadAudioClips(AudioPartition.UI);
             Assert.Null(click.Clip);
+            Factory.Dispose();
+            Assert.Null(Service.GetLODClip(AudioPartition.Music, 3, AudioLODLevel.Far));
         }
 
         [Fact]

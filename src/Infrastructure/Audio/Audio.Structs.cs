@@ -79,6 +79,9 @@ namespace Code.Infrastructure.Audio
 
         public override void Unload()
         {
+            if (_lastIndex < 0)
+                return;
+
             AddressablesUtility.ReleaseClip(ClipPaths[_lastIndex], Clip);
             
             Clip = null;
