@@ -63,6 +63,8 @@ namespace Tests
             Assert.Same(container.Resolve<IConfigLocator>(), injected.Locator);
 
             var movement = player.GetComponent<PlayerMovementController>();
+            player.transform.rotation = new Quaternion(0, 0.6f, 0, 0.8f);
+            Assert.Equal(player.transform.rotation, movement.CurrentRotation);
             var ignored = new GameObject().AddComponent<Collider>();
             var other = new GameObject().AddComponent<Collider>();
             Assert.True(movement.IsColliderValidForCollisions(ignored));

@@ -1,6 +1,7 @@
 // Stand-in for Unity Addressables (UnityEngine.AddressableAssets, UnityEngine.ResourceManagement):
 // assets come from the project's JSON catalog (catalog.json beside the program). An entry has a key,
-// optional labels, an asset path, a type and its field values; a prefab entry lists its components.
+// optional labels, an asset path, a type and its field values; a prefab entry lists its components,
+// and a component's field given as another component's type name refers to that one on the prefab.
 // Loads complete at once; a loaded asset is shared until every load of it is released.
 using System;
 using System.Collections.Generic;
@@ -115,8 +116,10 @@ namespace UnityEngine.AddressableAssets
             }
             var prefab = new GameObject(key);
             EngineLoop.Objects.Remove(prefab);
-            foreach (var component in entry.GetProperty("components").EnumerateArray())
-                JsonUtility.Fill(prefab.AddComponent(FindType(component.GetProperty("type").GetString())), component, "type");
+            var components = entry.GetProperty("components").EnumerateArray()
+                .Select(data => (data, component: prefab.AddComponent(FindType(data.GetProperty("type").GetString())))).ToList();
+            foreach (var (data, component) in components)
+                JsonUtility.Fill(component, data, "type");
             return prefab;
         }
 

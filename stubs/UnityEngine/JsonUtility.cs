@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.JsonUtility, and the serialized-field reading that the asset catalog
 // (Addressables stand-in) shares with it: an object's public and [SerializeField] fields as JSON.
-// An AssetReference is written as its key; a string read into an object field loads that asset.
+// An AssetReference is written as its key; a string read into an object field loads that asset,
+// except that a component's field given as the field type's name is that component of the same object.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,7 +78,11 @@ namespace UnityEngine
             {
                 var field = FindField(target.GetType(), item.Name)
                             ?? throw new MissingFieldException(target.GetType().Name, item.Name);
-                field.SetValue(target, Read(item.Value, field.FieldType));
+                var own = target is Component component && item.Value.ValueKind == JsonValueKind.String
+                          && item.Value.GetString() == field.FieldType.Name
+                    ? component.gameObject.GetComponents<Component>().FirstOrDefault(field.FieldType.IsInstanceOfType)
+                    : null;
+                field.SetValue(target, own ?? Read(item.Value, field.FieldType));
             }
             return target;
         }
