@@ -103,8 +103,8 @@ namespace Tests
             var wall = new GameObject("wall");
             wall.AddComponent<MeshCollider>();
             wall.transform.localPosition = new Vector3(3, 1, 0);
+            // Import runs in the editor: no frame follows to carry out a deferred destroy.
             wall.AddComponent<InvisibleWall>().OnImportFromMapEntity(new MapBsp(), new BspEntity(new Dictionary<string, string>()));
-            Game.Frames(1);
             Assert.Equal(new Vector3(1, 1000, 1), wall.transform.localScale);
             Assert.Equal(new Vector3(3, -499, 0), wall.transform.localPosition);
             Assert.Null(wall.GetComponent<MeshCollider>());

@@ -21,7 +21,7 @@ namespace Tests
             Assert.Contains("namespace Code.Infrastructure.Configs", code);
             Assert.Contains("partial class AssetLabels", code);
             Assert.Single(Regex.Matches(code, "public static readonly string GameCamera = \"GameCamera\";"));
-            Assert.Equal(3, Regex.Matches(code, "string SceneInfo = ").Count);
+            Assert.Single(Regex.Matches(code, "string SceneInfo = "));
             Assert.DoesNotContain("AudioMixer ", code);
         }
 

@@ -34,6 +34,7 @@ namespace Tests
 
             Host.Run(Scenes.UnloadSceneAsync(SceneId.FirstTestingSegment));
             Assert.True(disposable.Disposed);
+            Assert.False(Scenes.ScenesContainers.TryGetValue(SceneId.FirstTestingSegment, out _));
         }
 
         [Fact]

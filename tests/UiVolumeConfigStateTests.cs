@@ -28,7 +28,9 @@ namespace Tests
             var panel = Host.Run(ui.LoadPanel(UIPanelType.Cleaning, true));
             Assert.IsType<PlainUIPanel>(panel);
             Assert.Same(ui.GameplayCanvas.transform, panel.transform.parent);
-            Assert.Same(ui.Canvas.transform, Host.Run(ui.LoadPanel(UIPanelType.Cleaning, false)).transform.parent);
+            var menu = new GameObject("Menu").AddComponent<Canvas>();
+            ui.SetCanvas(menu);
+            Assert.Same(menu.transform, Host.Run(ui.LoadPanel(UIPanelType.Cleaning, false)).transform.parent);
             var parent = new GameObject("Parent").transform;
             Assert.Same(parent, Host.Run(ui.LoadPanel(UIPanelType.Cleaning, false, parent)).transform.parent);
         }

@@ -106,7 +106,10 @@ namespace Code.Infrastructure.Audio
             if (!TryGetClipFromDatabase(groupPartition, id, false, out clip))
             {
                 if (isPooled)
+                {
+                    source.transform.SetParent(_defaultParent);
                     _sourcePool.ReleaseSource(source);
+                }
                 return;
             }
 

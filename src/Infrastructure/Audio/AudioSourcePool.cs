@@ -63,6 +63,7 @@ namespace Code.Infrastructure.Audio
                 }
             }
             _poolsAudioSource.Clear();
+            Object.Destroy(_parent);
         }
     }
 }

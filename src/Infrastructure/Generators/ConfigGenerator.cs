@@ -24,7 +24,8 @@ namespace Code.Infrastructure.Generators
             }
             var typeNames = assetPaths
                 .Select(AssetDatabase.LoadAssetAtPath<ScriptableObject>)
-                .Select(scriptableObject => $"        public static readonly string {scriptableObject.GetType().GetFriendlyName()} = \"{scriptableObject.GetType().Name}\";");
+                .Select(scriptableObject => $"        public static readonly string {scriptableObject.GetType().GetFriendlyName()} = \"{scriptableObject.GetType().Name}\";")
+                .Distinct();
             var builder = new StringBuilder();
         
             builder.AppendLine("using UnityEngine.AddressableAssets;");

@@ -47,7 +47,11 @@ namespace Code.Infrastructure.Particles
 
         public void ReleaseParticleSystem(ParticlePartition partition, int id, ParticleSystem particleSystem)
         {
-            _poolDictionary[new ParticlePartitionIDPair(partition, id)].Release(particleSystem);
+            // A pool deleted while this particle system was out no longer takes it back.
+            if (_poolDictionary.TryGetValue(new ParticlePartitionIDPair(partition, id), out var pool))
+                pool.Release(particleSystem);
+            else
+                Object.Destroy(particleSystem.gameObject);
         }
     }
 }

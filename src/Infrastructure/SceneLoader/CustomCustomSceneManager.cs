@@ -39,6 +39,7 @@ namespace Code.Infrastructure.SceneLoader
         public async UniTask UnloadSceneAsync(SceneId id)
         {
             ScenesContainers[id].Dispose();
+            ScenesContainers.Remove(id);
             await _loader.UnloadSceneAsync(id);
         }
 

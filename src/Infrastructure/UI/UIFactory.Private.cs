@@ -4,6 +4,7 @@ using Code.Infrastructure.Configs;
 using Cysharp.Threading.Tasks;
 using Reflex.Core;
 using UnityEngine;
+using UnityEngine.ResourceManagement.AsyncOperations;
 
 namespace Code.Infrastructure.UI
 {
@@ -15,6 +16,7 @@ namespace Code.Infrastructure.UI
         private List<UIPanelType> _opened = new();
         private GameObject _uiRoot;
         private Canvas _canvas;
+        private AsyncOperationHandle<CanvasSettings> _canvasSettingsHandle;
 
         public UIFactory(Container container)
         {

@@ -15,8 +15,11 @@ namespace Code.Infrastructure.UI
         public Canvas GameplayCanvas { get; private set; }
         public Canvas Canvas => _canvas;
 
-        public void SetCanvas(Canvas canvas) =>
+        public void SetCanvas(Canvas canvas)
+        {
+            _canvas = canvas;
             _uiRoot.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
+        }
         public void SetCanvasCamera(UnityEngine.Camera camera) =>
             _uiRoot.GetComponent<Canvas>().worldCamera = camera;
         
@@ -35,7 +38,8 @@ namespace Code.Infrastructure.UI
         {
             var token = new CancellationToken();
 
-            var canvasSettings = await Addressables.LoadAssetAsync<CanvasSettings>("CanvasSetup").ToUniTask();
+            _canvasSettingsHandle = Addressables.LoadAssetAsync<CanvasSettings>("CanvasSetup");
+            var canvasSettings = await _canvasSettingsHandle.ToUniTask();
             _uiRoot = Object.Instantiate(canvasSettings.UIRootPrefab);
             _canvas = _uiRoot.GetComponent<Canvas>();
             GameplayCanvas = _canvas;
@@ -44,7 +48,7 @@ namespace Code.Infrastructure.UI
                 await LoadDataFromStorage(token);
             
             foreach (var panelType in _opened)
-                LoadPanel(panelType, true);
+                await LoadPanel(panelType, true);
         }
 
         public void Dispose()
@@ -55,6 +59,8 @@ namespace Code.Infrastructure.UI
                 panel.Dispose();
             _canvas = null;
             _uiRoot = null;
+            if (_canvasSettingsHandle.IsValid())
+                _canvasSettingsHandle.Release();
         }
     }
 }

@@ -10,6 +10,6 @@ namespace Code.Infrastructure.UI
         public UIPanelType PanelType { get; set; }
         public abstract UniTask Open(CancellationToken cts = default);
         public abstract UniTask Close(CancellationToken cts = default);
-        public void Dispose() => Destroy(this);
+        public void Dispose() => Destroy(gameObject);
     }
 }

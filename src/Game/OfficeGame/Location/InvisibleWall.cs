@@ -11,7 +11,7 @@ namespace Code.Game.OfficeGame.Location
         {
             transform.localScale = new Vector3(1,1000,1);
             transform.localPosition -= new Vector3(0,500,0);
-            Object.Destroy(GetComponent<MeshCollider>());
+            Object.DestroyImmediate(GetComponent<MeshCollider>());
         }
     }
 }
