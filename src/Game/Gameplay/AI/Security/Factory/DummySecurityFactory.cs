@@ -1,5 +1,5 @@
 /*
- * Bound by PapaInstaller; the first commit gives it no members beyond the constructor it calls.
+ * Bound by PapaInstaller, which calls only its constructor; it has no other members.
  */
 namespace Code.Game.Gameplay.AI.Security.Factory
 {
