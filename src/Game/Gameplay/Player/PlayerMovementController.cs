@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Alchemy.Inspector;
 using UnityEngine;
-using light = KinematicCharacterController;
+using KinematicCharacterController;
 using Unity.VisualScripting;
 
 namespace Code.Game.Gameplay.Player
 {
-    public partial class PlayerMovementController : MonoBehaviour, light.ICharacterController
+    public partial class PlayerMovementController : MonoBehaviour, ICharacterController
     {
-        public light.KinematicCharacterMotor Motor;
+        public KinematicCharacterMotor Motor;
 
         [DoNotSerialize] public bool Freeze;
         
@@ -81,13 +81,13 @@ namespace Code.Game.Gameplay.Player
             return IgnoredColliders.Count == 0 || !IgnoredColliders.Contains(coll);
         }
 
-        public void OnGroundHit(Collider hitCollider, Vector3 hitNormal, Vector3 hitPoint, ref light.HitStabilityReport hitStabilityReport) { }
+        public void OnGroundHit(Collider hitCollider, Vector3 hitNormal, Vector3 hitPoint, ref HitStabilityReport hitStabilityReport) { }
 
-        public void OnMovementHit(Collider hitCollider, Vector3 hitNormal, Vector3 hitPoint, ref light.HitStabilityReport hitStabilityReport) { }
+        public void OnMovementHit(Collider hitCollider, Vector3 hitNormal, Vector3 hitPoint, ref HitStabilityReport hitStabilityReport) { }
 
         public void AddVelocity(Vector3 velocity) { }
 
-        public void ProcessHitStabilityReport(Collider hitCollider, Vector3 hitNormal, Vector3 hitPoint, Vector3 atCharacterPosition, Quaternion atCharacterRotation, ref light.HitStabilityReport hitStabilityReport) { }
+        public void ProcessHitStabilityReport(Collider hitCollider, Vector3 hitNormal, Vector3 hitPoint, Vector3 atCharacterPosition, Quaternion atCharacterRotation, ref HitStabilityReport hitStabilityReport) { }
 
         protected void OnLanded() { }
 
