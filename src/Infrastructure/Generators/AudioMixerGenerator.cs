@@ -12,11 +12,11 @@ namespace Code.Infrastructure.Generators
     {
         public void Execute(GeneratorContext context)
         {
-            var guids = AssetDatabase.FindAssets("t:" + "AudioMixer");
+            var guids = AssetDatabase.FindAssets("t:" + nameof(AudioMixer));
             var assetPaths = new List<string>();
-            foreach (var t in guids)
+            foreach (var guid in guids)
             {
-                var path = AssetDatabase.GUIDToAssetPath(t);
+                var path = AssetDatabase.GUIDToAssetPath(guid);
                 if (!path.Contains("Comics"))
                     continue;
                 var mixerAsset = AssetDatabase.LoadAssetAtPath<AudioMixer>(path); 

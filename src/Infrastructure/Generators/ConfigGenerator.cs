@@ -15,9 +15,9 @@ namespace Code.Infrastructure.Generators
         {
             var guids = AssetDatabase.FindAssets("t:" + nameof(ScriptableObject));
             var assetPaths = new List<string>();
-            foreach (var t in guids)
+            foreach (var guid in guids)
             {
-                var path = AssetDatabase.GUIDToAssetPath(t);
+                var path = AssetDatabase.GUIDToAssetPath(guid);
                 if (!path.Contains("Comics"))
                     continue;
                 assetPaths.Add(path);

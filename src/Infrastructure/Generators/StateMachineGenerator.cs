@@ -13,9 +13,9 @@ namespace Code.Infrastructure.Generators
         {
             var guids = AssetDatabase.FindAssets("t:StateMachine Comics/Architecture/StateMachine StateMachines");
             var assetPaths = new List<string>();
-            foreach (var t in guids)
+            foreach (var guid in guids)
             {
-                var path = AssetDatabase.GUIDToAssetPath(t);
+                var path = AssetDatabase.GUIDToAssetPath(guid);
                 assetPaths.Add(path);
             }
             var builder = new StringBuilder();
