@@ -9,7 +9,7 @@ namespace Code.Infrastructure.Audio
 {
     public partial class AudioSourcePool
     {
-        private const string _sourceParent = "AudioSources";
+        private const string SourceParentName = "AudioSources";
 
         private readonly IConfigLocator _configLocator;
         private readonly Dictionary<AudioSourceType, Pool<AudioSource>> _poolsAudioSource = new();
@@ -21,11 +21,6 @@ namespace Code.Infrastructure.Audio
 
         /// <summary>The object the pooled sources are created under.</summary>
         public Transform SourceParent => _parent.transform;
-
-        // The pool provides its own configuration: the source prefab, the source settings and the parent.
-        private AudioSourcePool _ssc => this;
-        private AudioSourcePool _aoc => this;
-        private AudioSourcePool _spf => this;
 
         private async UniTask<AudioSourcePoolPrefab> GetAudioSourcePoolPrefab()
         {

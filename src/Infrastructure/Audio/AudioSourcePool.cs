@@ -9,13 +9,13 @@ namespace Code.Infrastructure.Audio
     {
         public async UniTask LoadConfigs()
         {
-            var configuration = await UniTask.WhenAll(_ssc.GetAudioSourcePoolPrefab(), _aoc.GetAudioSettingsConfig());
+            var configuration = await UniTask.WhenAll(GetAudioSourcePoolPrefab(), GetAudioSettingsConfig());
 
             _prefab = configuration.Item1;
             
             var settings = configuration.Item2;
 
-            _parent = await _spf.CreateGameObject(_sourceParent);
+            _parent = await CreateGameObject(SourceParentName);
             Object.DontDestroyOnLoad(_parent);
 
             foreach (var sourceSetting in settings)
