@@ -8,12 +8,12 @@ namespace Code.Infrastructure.Configs
     {
         public AssetReference TryGetConfigAssetReference<T>()
         {
-            return GetConfigAssetReference?[typeof(T).GetFriendlyName()];
+            return _configAssetReferences?[typeof(T).GetFriendlyName()];
         }
 
         public string TryGetManyConfigAssetReferences<T>()
         {
-            return GetManyConfigsAssetReference?[typeof(T).GetFriendlyName()];
+            return _manyConfigLabels?[typeof(T).GetFriendlyName()];
         }
     }
 }
