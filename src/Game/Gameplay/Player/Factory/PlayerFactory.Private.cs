@@ -8,7 +8,7 @@ namespace Code.Game.Gameplay.Player.Factory
     public partial class PlayerFactory
     {
         private readonly PlayerServiceProvider _playerServiceProvider;
-        private GameObject _service;
+        private GameObject _player;
 
         public PlayerFactory(Container container) =>
             _playerServiceProvider = container.Resolve<PlayerServiceProvider>();

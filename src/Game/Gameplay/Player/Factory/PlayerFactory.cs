@@ -11,12 +11,12 @@ namespace Code.Game.Gameplay.Player.Factory
         public async UniTask<GameObject> CreatePlayer()
         {
             var prefab = await _playerServiceProvider.Prefab();
-            return _service = UnityEngine.Object.Instantiate(prefab.CharacterPrefab);
+            return _player = UnityEngine.Object.Instantiate(prefab.CharacterPrefab);
         }
 
         public void InjectPlayer(Reflex.Core.Container container)
         {
-            _service.gameObject.Inject(container);
+            _player.Inject(container);
         }
 
         public void Dispose()
