@@ -53,28 +53,24 @@ namespace Code.Infrastructure.Audio
                 }
             }
             
-            var source = audioSource;
-            
-            source.transform.position = position;
+            audioSource.transform.position = position;
 
-            AudioClip clip;
-
-            if (!TryGetClipFromDatabase(groupPartition, id, isLOD, out clip))
+            if (!TryGetClipFromDatabase(groupPartition, id, isLOD, out var clip))
             {
                 if (isPooled)
-                    _sourcePool.ReleaseSource(source);
+                    _sourcePool.ReleaseSource(audioSource);
                 return;
             }
 
-            ConfigureAudioSource(source, _groups[audioGroupType], clip);
+            ConfigureAudioSource(audioSource, _groups[audioGroupType], clip);
             
-            source.Play();
+            audioSource.Play();
 
             if (isPooled)
             {
-                await WaitForPlayAsync(source);
+                await WaitForPlayAsync(audioSource);
                 
-                _sourcePool.ReleaseSource(source);
+                _sourcePool.ReleaseSource(audioSource);
             }
         }
         
@@ -96,34 +92,30 @@ namespace Code.Infrastructure.Audio
                     await UniTask.Yield();
             }
 
-            var source = audioSource;
+            audioSource.transform.SetParent(parent);
+            audioSource.transform.localPosition = Vector3.zero;
 
-            source.transform.SetParent(parent);
-            source.transform.localPosition = Vector3.zero;
-
-            AudioClip clip;
-
-            if (!TryGetClipFromDatabase(groupPartition, id, false, out clip))
+            if (!TryGetClipFromDatabase(groupPartition, id, false, out var clip))
             {
                 if (isPooled)
                 {
-                    source.transform.SetParent(_defaultParent);
-                    _sourcePool.ReleaseSource(source);
+                    audioSource.transform.SetParent(_defaultParent);
+                    _sourcePool.ReleaseSource(audioSource);
                 }
                 return;
             }
 
-            ConfigureAudioSource(source, _groups[audioGroupType], clip);
-            source.Play();
+            ConfigureAudioSource(audioSource, _groups[audioGroupType], clip);
+            audioSource.Play();
 
             if (isPooled)
             {
-                await WaitForPlayAsync(source);
+                await WaitForPlayAsync(audioSource);
                 
-                source.transform.SetParent(_defaultParent);
-                source.transform.localPosition = Vector3.zero;
+                audioSource.transform.SetParent(_defaultParent);
+                audioSource.transform.localPosition = Vector3.zero;
                 
-                _sourcePool.ReleaseSource(source);
+                _sourcePool.ReleaseSource(audioSource);
             }
         }
         
@@ -162,23 +154,21 @@ namespace Code.Infrastructure.Audio
                 }
             }
             
-            var source = audioSource;
-
-            source.transform.position = position;
+            audioSource.transform.position = position;
 
             var (hasClip, clip) = TryGetClipFromDatabase(groupPartition, id, false);
 
             if (!hasClip)
             {
                 if (isPooled)
-                    _sourcePool.ReleaseSource(source);
+                    _sourcePool.ReleaseSource(audioSource);
                 return;
             }
 
-            ConfigureAudioSource(source, _groups[audioGroupType], clip);
-            source.loop = true;
+            ConfigureAudioSource(audioSource, _groups[audioGroupType], clip);
+            audioSource.loop = true;
 
-            source.Play();
+            audioSource.Play();
 
             if (isPooled)
             {
@@ -189,9 +179,9 @@ namespace Code.Infrastructure.Audio
                     await UniTask.Yield();
                 }
                 
-                await WaitForCancellationAsync(source, cancellationTokenSource);
+                await WaitForCancellationAsync(audioSource, cancellationTokenSource);
                 
-                _sourcePool.ReleaseSource(source);
+                _sourcePool.ReleaseSource(audioSource);
             }
         }
 
@@ -213,23 +203,21 @@ namespace Code.Infrastructure.Audio
                     await UniTask.Yield();
             }
 
-            var source = audioSource;
-            
-            source.transform.SetParent(parent);
-            source.transform.localPosition = Vector3.zero;
+            audioSource.transform.SetParent(parent);
+            audioSource.transform.localPosition = Vector3.zero;
 
             var (hasClip, clip) = TryGetClipFromDatabase(groupPartition, id, false);
             if (!hasClip)
             {
                 if (isPooled)
-                    _sourcePool.ReleaseSource(source);
+                    _sourcePool.ReleaseSource(audioSource);
                 return;
             }
 
-            ConfigureAudioSource(source, _groups[audioGroupType], clip);
-            source.loop = true;
+            ConfigureAudioSource(audioSource, _groups[audioGroupType], clip);
+            audioSource.loop = true;
 
-            source.Play();
+            audioSource.Play();
 
             if (isPooled)
             {
@@ -240,12 +228,12 @@ namespace Code.Infrastructure.Audio
                     await UniTask.Yield();
                 }
                 
-                await WaitForCancellationAsync(source, cancellationTokenSource);
+                await WaitForCancellationAsync(audioSource, cancellationTokenSource);
                 
-                source.transform.SetParent(_defaultParent);
-                source.transform.localPosition = Vector3.zero;
+                audioSource.transform.SetParent(_defaultParent);
+                audioSource.transform.localPosition = Vector3.zero;
                 
-                _sourcePool.ReleaseSource(source);
+                _sourcePool.ReleaseSource(audioSource);
             }
         }
 
