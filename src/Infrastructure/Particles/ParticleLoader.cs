@@ -14,8 +14,7 @@ namespace Code.Infrastructure.Particles
             var dataExists = await _fileManager.Exists(ParticleState.FullPath);
             if (dataExists)
             {
-                var tokenSource = new System.Threading.CancellationTokenSource();
-                await LoadParticlesFromStorage(tokenSource.Token);
+                await LoadParticlesFromStorage(System.Threading.CancellationToken.None);
             }
             else
                 ParticleInfos = await _configLocator.TryGetManyConfigAssetReferences<ParticleInfo>().LoadManyAssetsWithLabel<ParticleInfo>();
@@ -39,8 +38,7 @@ namespace Code.Infrastructure.Particles
         {
             foreach (var asset in ParticleInfos.Where(info => info.particlePartition == partition && _assetReferenceDictionary.ContainsKey(info.particleId)))
             {
-                var pair = new ParticlePartitionIDPair(partition, asset.particleId);
-                _particlePoolManager.DeletePoolOfParticles(pair.ParticlePartition, pair.ID);
+                _particlePoolManager.DeletePoolOfParticles(partition, asset.particleId);
                 _assetReferenceDictionary.Remove(asset.particleId);
             }
         }

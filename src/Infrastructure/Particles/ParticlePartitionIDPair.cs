@@ -25,7 +25,7 @@ namespace Code.Infrastructure.Particles
 
         public override int GetHashCode()
         {
-            return HashCode.Combine((int)ParticlePartition, ID);
+            return HashCode.Combine(ParticlePartition, ID);
         }
     }
 }

@@ -48,8 +48,7 @@ namespace Code.Infrastructure.SceneLoader
                var dataExists = await _fileManager.Exists(PlayerProgressState.FullPath);
                if (dataExists)
                {
-                   var tokenSource = new System.Threading.CancellationTokenSource();
-                   await LoadPlayerProgressFromStorage(tokenSource.Token);
+                   await LoadPlayerProgressFromStorage(System.Threading.CancellationToken.None);
                }
                else
                     ProgressConfig = await _configLocator.TryGetManyConfigAssetReferences<SceneInfo>().LoadManyAssetsWithLabel<SceneInfo>();

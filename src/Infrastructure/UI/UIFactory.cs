@@ -36,8 +36,6 @@ namespace Code.Infrastructure.UI
         
         public async UniTask LoadConfigs()
         {
-            var token = new CancellationToken();
-
             _canvasSettingsHandle = Addressables.LoadAssetAsync<CanvasSettings>("CanvasSetup");
             var canvasSettings = await _canvasSettingsHandle.ToUniTask();
             _uiRoot = Object.Instantiate(canvasSettings.UIRootPrefab);
@@ -45,7 +43,7 @@ namespace Code.Infrastructure.UI
             GameplayCanvas = _canvas;
 
             if (await _saveFileService.Exists<UIFactoryState>(UIFactoryState.DefaultPath))
-                await LoadDataFromStorage(token);
+                await LoadDataFromStorage(CancellationToken.None);
             
             foreach (var panelType in _opened)
                 await LoadPanel(panelType, true);
