@@ -11,8 +11,7 @@ namespace Code.Infrastructure.Input
         public async UniTask LoadConfigs()
         {
             var config = await _configLocator.TryGetConfigAssetReference<InputServiceConfig>().LoadAsset<InputServiceConfig>();
-            var source = config.inputActionAsset;
-            _playerInput = InputActionAsset.FromJson(source.ToJson());
+            _playerInput = InputActionAsset.FromJson(config.inputActionAsset.ToJson());
         }
 
         public void EnableMap(ActionMappings actionMap)
